@@ -1,0 +1,30 @@
+using System;
+using System.Web;
+using System.Web.SessionState;
+
+using system=System.Configuration.ConfigurationSettings;
+
+using IAIR.Utility;
+
+namespace WebSearch
+{
+	/// <summary>
+	/// Summary description for Global.
+	/// </summary>
+	public class Global : System.Web.HttpApplication
+	{
+		protected void Application_Start(object sender, System.EventArgs e)
+		{
+			// Both settings are read from the application configuration and passed to Load once,
+			// at application start.
+			string sClassStr = system.AppSettings.Get("ConnectionStr");
+			string userName=system.AppSettings.Get("userName");
+			IAIR.Utility.Load load=new IAIR.Utility.Load(userName,sClassStr);
+		}
+		protected void Application_End(object sender, System.EventArgs e)
+		{
+
+		}
+
+	}
+}
