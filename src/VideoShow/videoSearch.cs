@@ -146,7 +146,7 @@ namespace VideoShow
         private DataTable GetData()
         {
             DataTable sourceTable = new DataTable();
-            string ConStr = @"data source=192.168.102.3;initial catalog=mvOffline;user=sa;pwd=PASSWORD_PLACEHOLDER";
+            string ConStr = System.Configuration.ConfigurationSettings.AppSettings.Get("ConnectionStr");
             SqlConnection sqlConn = new SqlConnection(ConStr);
             try
             {

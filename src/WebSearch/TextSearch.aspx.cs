@@ -78,7 +78,7 @@ namespace WebSearch
 
             if(Request.QueryString["id"]=="")
             {
-             Response.Redirect("seekForm.aspx");   
+             Response.Redirect("index.aspx");   
             }
 
             else
