@@ -11,4 +11,5 @@ for i in $(seq 240); do
 	kill -0 $! 2>/dev/null || { cat run/start.log; exit 1; }
 	sleep 0.5
 done
+grep -q Serving run/start.log || { echo "the apps did not start in time" >&2; exit 1; }
 dotnet test tests/Tests.csproj -nologo

@@ -55,7 +55,7 @@ namespace SqlServer
 						else if (type == 0x10)
 							answer = Login(message, ref packetSize);
 						else if (type == 0x01)
-							answer = Execute(Encoding.Unicode.GetString(message, Headers(message), message.Length - Headers(message)), new ArrayList(), false);
+							answer = Batch(message);
 						else if (type == 0x03)
 							answer = Rpc(message);
 						else
@@ -163,6 +163,12 @@ namespace SqlServer
 		private static int Headers(byte[] message)
 		{
 			return BitConverter.ToInt32(message, 0);
+		}
+
+		private static byte[] Batch(byte[] message)
+		{
+			int headers = Headers(message);
+			return Execute(Encoding.Unicode.GetString(message, headers, message.Length - headers), new ArrayList(), false);
 		}
 
 		/// <summary>
@@ -314,8 +320,9 @@ namespace SqlServer
 		}
 
 		/// <summary>
-		/// One result set: the column kinds come from the declared type, or else from the first
-		/// value that is not null: 'i' int, 'l' bigint, 'f' float, 's' nvarchar(max).
+		/// One result set: the column kinds come from the declared type, or else (expressions, for
+		/// which SQLite names the value's type, such as INTEGER) from the first value that is not
+		/// null: 'i' int, 'l' bigint, 'f' float, 's' nvarchar(max).
 		/// </summary>
 		private static void WriteResult(MemoryStream m, SqliteDataReader reader, bool rpc)
 		{

@@ -38,20 +38,13 @@ namespace Connet
 		}
 
 		/// <summary>
-		/// Runs a query on the shared connection and closes it again.
+		/// Runs a query on the shared connection, which Fill opens and closes again.
 		/// </summary>
 		internal DataTable Select(SqlCommand command)
 		{
 			command.Connection = _database;
 			DataTable dt = new DataTable();
-			try
-			{
-				new SqlDataAdapter(command).Fill(dt);
-			}
-			finally
-			{
-				_database.Close();
-			}
+			new SqlDataAdapter(command).Fill(dt);
 			return dt;
 		}
 	}
