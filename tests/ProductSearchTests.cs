@@ -15,7 +15,7 @@ namespace Tests
 		{
 			Browser page = Browser.Open(Phone);
 			Assert.Equal("0 功能, 0.0 拍照, 0.0.0 百万像素, 0.0.0.0 自动对焦, 0.1 音乐, 0.1.0 MP3, 0.1.0.0 和弦铃声, " +
-				"1 品牌, 1.0 诺基亚, 1.0.0 N系列, 1.0.0.0 N70, 1.1 V系列, 1.1.0 V3", page.TreeNodes());
+				"1 品牌, 1.0 诺基亚, 1.0.0 N系列, 1.0.0.0 N70, 1.0.1 6000系列, 1.1 V系列, 1.1.0 V3", page.TreeNodes());
 			Assert.Contains("本次搜索为您检索到<b><font color=red>6</font></b>项符合<b><font color=red>手机</font></b>的产品", page.Text("Label1"));
 			Assert.Equal(6, page.Rows());
 			Assert.Contains("<a href='http://127.0.0.1:8080/productshow.aspx?id=1' target='_blank'><image src='blank.gif' border=0>", page.Html);

@@ -10,7 +10,7 @@ namespace Tests
 	{
 		private const string Phone = "TextSearch.aspx?id=%E6%89%8B%E6%9C%BA";	//手机: 6 products, 120 documents
 		private const string Tree = "0 功能, 0.0 拍照, 0.0.0 百万像素, 0.0.0.0 自动对焦, 0.1 音乐, 0.1.0 MP3, 0.1.0.0 和弦铃声, " +
-			"1 品牌, 1.0 诺基亚, 1.0.0 N系列, 1.0.0.0 N70, 1.1 V系列, 1.1.0 V3, 2 资讯, 2.0 新闻, 2.0.0 新品, 2.0.0.0 上市";
+			"1 品牌, 1.0 诺基亚, 1.0.0 N系列, 1.0.0.0 N70, 1.0.1 6000系列, 1.1 V系列, 1.1.0 V3, 2 资讯, 2.0 新闻, 2.0.0 新品, 2.0.0.0 上市";
 
 		[Fact]
 		public void IndexSendsTheKeywordToTextSearchAndABlankBoxBackToIndex()

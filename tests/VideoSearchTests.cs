@@ -24,7 +24,7 @@ namespace Tests
 		{
 			Browser page = Browser.Open(Video).Post("Query", "诺基亚", "Button1", "搜索");
 			Assert.Contains("检索到<b><font color=red>3</font></b>项符合<b><font color=red>诺基亚</font></b>", page.Text("Label1"));
-			Assert.Equal("0 功能, 0.0 百万像素, 0.0.0 自动对焦, 0.1 和弦铃声, 1 品牌, 1.0 诺基亚, 1.0.0 N系列, 1.0.0.0 N70", page.TreeNodes());
+			Assert.Equal("0 功能, 0.0 百万像素, 0.0.0 自动对焦, 0.1 和弦铃声, 1 品牌, 1.0 诺基亚, 1.0.0 N系列, 1.0.0.0 N70, 1.0.1 6000系列", page.TreeNodes());
 			page = page.Click("tree", "1.0.0");	//N系列: N73 and, under it, N70
 			Assert.Contains("检索到<b><font color=red>2</font></b>项", page.Text("Label1"));
 			Assert.DoesNotContain("6230i", page.Html);

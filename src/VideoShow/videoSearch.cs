@@ -460,27 +460,7 @@ namespace VideoShow
             for (int i = 0; i < tNodeInner.Nodes.Count; i++)
             {
                 TreeNode node = tNodeInner.Nodes[i];
-                if (node.Nodes.Count == 0)
-                {
-                    string treeName = node.ID.Trim().Remove(node.ID.Length - node.NodeData.Length, node.NodeData.Length);
-                    Connet.KnowNode kn1 = PublicModel.FindKnowNode(treeName, node.NodeData.Trim());
-                    if (kn1 != null)
-                    {
-                        //节点无子节点，那么看kn是否为node的子节点
-                        if (isParentNode(kn1, kn))
-                        {
-                            TreeNode childNode = new TreeNode();
-                            childNode.ID = kn.KnowTree.TreeName + kn.Serial;
-                            childNode.Text = kn.Name;
-                            childNode.NodeData = kn.Serial;
-                            node.Nodes.Add(childNode);
-                            flagNodeEnd = true;
-                            break;
-                        }
-                    }
-
-                }
-                else
+                if (node.Nodes.Count != 0)
                 {
                     if (KnowNodeShowOnInTreeNode(kn, node, out node))
                     {
@@ -493,6 +473,23 @@ namespace VideoShow
                         tNodeInner.Nodes.AddAt(i, node);
                     }
                 }
+                string treeName = node.ID.Trim().Remove(node.ID.Length - node.NodeData.Length, node.NodeData.Length);
+                Connet.KnowNode kn1 = PublicModel.FindKnowNode(treeName, node.NodeData.Trim());
+                if (kn1 != null)
+                {
+                    //node的子节点都不是kn的祖先，那么看kn是否为node的子节点
+                    if (isParentNode(kn1, kn))
+                    {
+                        TreeNode childNode = new TreeNode();
+                        childNode.ID = kn.KnowTree.TreeName + kn.Serial;
+                        childNode.Text = kn.Name;
+                        childNode.NodeData = kn.Serial;
+                        node.Nodes.Add(childNode);
+                        flagNodeEnd = true;
+                        break;
+                    }
+                }
+
             }
             tNode = tNodeInner;
             return flagNodeEnd;

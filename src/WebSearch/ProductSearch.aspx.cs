@@ -460,9 +460,9 @@ namespace WebSearch
 			return rootNode;		
 		}
 		/// <summary>
-		/// Searches depth-first for a leaf that is an ancestor of kn and adds kn as a child of the
-		/// first one found. Only leaves are tested; a node that already has children is only
-		/// descended into. Returns false when no leaf qualifies.
+		/// Searches depth-first for a node that is an ancestor of kn and adds kn as a child of the
+		/// first one found. A node that already has children is descended into first and tested
+		/// itself after, so the deepest ancestor takes kn. Returns false when no node qualifies.
 		/// </summary>
 		private  bool KnowNodeShowOnInTreeNode(KnowNode kn,TreeNode tNodeIn,out TreeNode tNode)
 		{
@@ -471,28 +471,7 @@ namespace WebSearch
 			for(int t=0;t<tNodeTemp.Nodes.Count;t++)
 			{
 				TreeNode tn=tNodeTemp.Nodes[t];
-				if(tn.Nodes.Count==0)
-				{
-					// Strip the serial (kept in NodeData) off the end of the ID to get the tree
-					// name. The ID is tree name plus serial, so "Phones"+"00010002" gives
-					// "Phones".
-					string parent=tn.ID.Trim().Remove(tn.ID.Length-tn.NodeData.Length,tn.NodeData.Length);
-					KnowNode knParent=system.FindKnowNode(parent,tn.NodeData.Trim());
-					if(knParent!=null)
-					{//添加子结点并修改原来结点属性
-						if(isParentNode(knParent,kn))
-						{
-							TreeNode tnTemp=new TreeNode();
-							tnTemp.ID=kn.KnowTree.TreeName+kn.Serial;
-							tnTemp.Text=kn.Name;
-							tnTemp.NodeData=kn.Serial;
-							tn.Nodes.Add(tnTemp);
-							isShow=true;
-							break;
-						}
-					}
-				}
-				else
+				if(tn.Nodes.Count!=0)
 				{
 					if(KnowNodeShowOnInTreeNode(kn,tn,out tn))
 					{
@@ -503,6 +482,24 @@ namespace WebSearch
 					// position.
 					tNodeTemp.Nodes.RemoveAt(t);
 					tNodeTemp.Nodes.AddAt(t,tn);
+				}
+				// Strip the serial (kept in NodeData) off the end of the ID to get the tree
+				// name. The ID is tree name plus serial, so "Phones"+"00010002" gives
+				// "Phones".
+				string parent=tn.ID.Trim().Remove(tn.ID.Length-tn.NodeData.Length,tn.NodeData.Length);
+				KnowNode knParent=system.FindKnowNode(parent,tn.NodeData.Trim());
+				if(knParent!=null)
+				{//添加子结点并修改原来结点属性
+					if(isParentNode(knParent,kn))
+					{
+						TreeNode tnTemp=new TreeNode();
+						tnTemp.ID=kn.KnowTree.TreeName+kn.Serial;
+						tnTemp.Text=kn.Name;
+						tnTemp.NodeData=kn.Serial;
+						tn.Nodes.Add(tnTemp);
+						isShow=true;
+						break;
+					}
 				}
 			}
 			tNode=tNodeTemp;

@@ -1051,27 +1051,7 @@ namespace WebSearch
             {
                 Microsoft.Web.UI.WebControls.TreeNode tnode = root.Nodes[j];  //一棵树
 
-                if (tnode.Nodes.Count == 0)  //如果是树叶
-                {
-                    string strTreeName = tnode.ID.Trim().Remove(tnode.ID.Length - tnode.NodeData.Length, tnode.NodeData.Length);
-                    Connet.KnowNode kns = IAIR.Utility.PublicModel.FindKnowNode(strTreeName, tnode.NodeData.Trim());
-
-                    if (kns != null)
-                    {
-                        if (this.isParentNode(kns, kn))
-                        {
-                            Microsoft.Web.UI.WebControls.TreeNode newChild = new Microsoft.Web.UI.WebControls.TreeNode();
-                            newChild.ID = kn.KnowTree.TreeName + kn.Serial;
-                            newChild.Text = kn.Name;
-                            newChild.NodeData = kn.Serial;
-                            tnode.Nodes.Add(newChild);
-                            flag = true;
-                            break;
-                        }
-
-                    }
-                }
-                else
+                if (tnode.Nodes.Count != 0)  //不是树叶，先在它的子树中查找
                 {
                     if (this.KnowNodeShowOnInTreeNode(kn, tnode, out tnode))
                     {
@@ -1083,6 +1063,25 @@ namespace WebSearch
                         root.Nodes.RemoveAt(j);
                         root.Nodes.AddAt(j, tnode);
                     }
+                }
+
+                //子树中没有父结点时，看该结点本身是否是父结点
+                string strTreeName = tnode.ID.Trim().Remove(tnode.ID.Length - tnode.NodeData.Length, tnode.NodeData.Length);
+                Connet.KnowNode kns = IAIR.Utility.PublicModel.FindKnowNode(strTreeName, tnode.NodeData.Trim());
+
+                if (kns != null)
+                {
+                    if (this.isParentNode(kns, kn))
+                    {
+                        Microsoft.Web.UI.WebControls.TreeNode newChild = new Microsoft.Web.UI.WebControls.TreeNode();
+                        newChild.ID = kn.KnowTree.TreeName + kn.Serial;
+                        newChild.Text = kn.Name;
+                        newChild.NodeData = kn.Serial;
+                        tnode.Nodes.Add(newChild);
+                        flag = true;
+                        break;
+                    }
+
                 }
             }
 
