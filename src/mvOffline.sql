@@ -13,7 +13,7 @@ CREATE TABLE fileIndex (fileId int PRIMARY KEY, dataid int, fileTitle nvarchar(2
 CREATE TABLE nodeItem (fileId int, treeName nvarchar(50), serial nvarchar(64));
 
 INSERT INTO mobile VALUES
-	(1, '诺基亚', 'N70', 'images/blank.gif', 'GSM', 'TFT', '26万色', '64和弦'),
+	(1, '诺基亚', 'N70', 'images/blank.gif', 'GSM', 'TFT', '26万色', '64和弦<MIDI>'),
 	(2, '诺基亚', 'N73', 'images/blank.gif', 'GSM', 'TFT', '26万色', 'MP3'),
 	(3, '诺基亚', '6230i', 'images/blank.gif', 'GSM', 'TFT', '6.5万色', '48和弦'),
 	(4, '摩托罗拉', 'V3', 'images/blank.gif', 'GSM', 'TFT', '26万色', '40和弦'),
@@ -40,7 +40,7 @@ INSERT INTO fileIndex VALUES
 	(4, 4, '摩托罗拉 V3', 3, '', '', '2005-01-01', '手机 摩托罗拉 视频'),
 	(5, 5, '摩托罗拉 E680', 3, '', '', '2005-06-01', '手机 摩托罗拉 音乐'),
 	(6, 6, '三星 D908', 3, '', '', '2006-05-01', '手机 三星 音乐'),
-	(90, 0, '诺基亚 N70 评测', 0, '/docs/n70.htm', '诺基亚 N70 的拍照与视频评测。', '2006-04-02', '评测'),
+	(90, 0, '诺基亚 N70 评测', 0, '/docs/n70.htm', '诺基亚 N70 的拍照与视频评测 <上篇>。', '2006-04-02', '评测'),
 	(91, 0, '旧闻一则', 0, '/docs/old.htm', '不属于本用户的知识树。', '2004-01-01', '旧闻');
 -- One hundred and twenty documents that all match the word 手机, for the page groups.
 WITH d(i) AS (SELECT 0 UNION ALL SELECT i + 1 FROM d WHERE i < 11)

@@ -36,7 +36,7 @@ namespace Tests
 			Assert.Contains("约有<b>126</b>项符合<b><font color=red>手机</font></b>的查询结果，以下是第<b>1-10</b>项", page.Text("Label5"));
 			Assert.Equal(10, page.Rows());
 			Assert.Contains("<a href='http://127.0.0.1:8080/productshow.aspx?id=1' target='_blank'>  <image src='blank.gif' border=0>", page.Html);
-			Assert.Contains("诺基亚　N70（视频）</font></a><br><font size=-1>网络类型：GSM&nbsp;&nbsp;主屏材质：TFT&nbsp;&nbsp;主屏色位数：26万色&nbsp;&nbsp;铃声：64和弦", page.Html);
+			Assert.Contains("诺基亚　N70（视频）</font></a><br><font size=-1>网络类型：GSM&nbsp;&nbsp;主屏材质：TFT&nbsp;&nbsp;主屏色位数：26万色&nbsp;&nbsp;铃声：64和弦&lt;MIDI&gt;", page.Html);
 			Assert.Contains("<a href='http://127.0.0.1:8080/docs/2.htm' target='_blank'><font size='3'>手机资讯 第2篇（图像）</font></a><br>" +
 				"<font size=-1>第2篇关于手机的资讯。<br><font color=#008000>/docs/2.htm&nbsp;&nbsp2007-05-20", page.Html);
 			Assert.Equal("网页 产品 2 3 4 5 6 7 8 9 10 下一页", page.Links());
@@ -57,6 +57,7 @@ namespace Tests
 			Browser page = Browser.Open("TextSearch.aspx?id=%E8%AF%BA%E5%9F%BA%E4%BA%9A%20N70");	//诺基亚 N70
 			Assert.Contains("约有<b>2</b>项符合<b><font color=red>诺基亚 N70</font></b>", page.Text("Label5"));
 			Assert.Equal("0 功能, 0.0 自动对焦, 1 品牌, 1.0 N70, 2 资讯, 2.0 评测", page.TreeNodes());
+			Assert.Contains("<font size=-1>诺基亚 N70 的拍照与视频评测 &lt;上篇&gt;。<br>", page.Html);
 			// 旧闻 is filed under a tree of another user: found, but not in the tree.
 			page = Browser.Open("TextSearch.aspx?id=%E6%97%A7%E9%97%BB");
 			Assert.Contains("约有<b>1</b>项", page.Text("Label5"));

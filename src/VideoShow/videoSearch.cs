@@ -300,7 +300,7 @@ namespace VideoShow
                 }
                 else
                 {
-                    td.Text = @"<a href='http://" + sURL + @"/videoShow.aspx?id=" + dt.Rows[i]["dataid"].ToString() + @"' target='_blank'><img src=" + dt.Rows[i]["img"] + @" /></a>";
+                    td.Text = @"<a href='http://" + sURL + @"/videoShow.aspx?id=" + dt.Rows[i]["dataid"].ToString() + @"' target='_blank'><img src=" + Server.HtmlEncode(dt.Rows[i]["img"].ToString()) + @" /></a>";
                 }
 
                 td.Width = 150;
@@ -310,8 +310,8 @@ namespace VideoShow
 
                 td = new TableCell();
                 td.Text = @"<a href='http://" + sURL + @"/videoShow.aspx?id=" + dt.Rows[i]["dataid"].ToString() + @"' target='_blank'><b><font  color='#ff6303'>" +
-                    dt.Rows[i]["brand"].ToString() + "　" + dt.Rows[i]["code"].ToString() + @"</b></font></a><br>" + @"网络制式：" + dt.Rows[i]["netType"].ToString() +
-                    "/主屏材质：" + dt.Rows[i]["zpcz"].ToString() + "/主屏色位数：" + dt.Rows[i]["zpsws"].ToString() + "/铃声：" + dt.Rows[i]["mp3ls"].ToString();
+                    Server.HtmlEncode(dt.Rows[i]["brand"].ToString() + "　" + dt.Rows[i]["code"].ToString()) + @"</b></font></a><br>" + @"网络制式：" + Server.HtmlEncode(dt.Rows[i]["netType"].ToString()) +
+                    "/主屏材质：" + Server.HtmlEncode(dt.Rows[i]["zpcz"].ToString()) + "/主屏色位数：" + Server.HtmlEncode(dt.Rows[i]["zpsws"].ToString()) + "/铃声：" + Server.HtmlEncode(dt.Rows[i]["mp3ls"].ToString());
 
                 td.Width = 536;
                 td.VerticalAlign = VerticalAlign.Top;

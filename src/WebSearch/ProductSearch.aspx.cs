@@ -282,21 +282,21 @@ namespace WebSearch
 				TableCell tc1=new TableCell();
 				// The image source is the second segment of the img path split on '/'. A value
 				// without '/' throws IndexOutOfRange.
-				tc1.Text="<a href='http://"+serName+"/productshow.aspx?id="+dt.Rows[i]["dataid"].ToString()+"' target='_blank'><image src='"+dt.Rows[i]["img"].ToString().Split('/')[1]+"' border=0></image></a>";
+				tc1.Text="<a href='http://"+serName+"/productshow.aspx?id="+dt.Rows[i]["dataid"].ToString()+"' target='_blank'><image src='"+HttpUtility.HtmlEncode(dt.Rows[i]["img"].ToString().Split('/')[1])+"' border=0></image></a>";
 				tc1.Width=Unit.Pixel(150);
 				tc1.VerticalAlign=VerticalAlign.Top;
 				tr.Cells.Add(tc1);
 				//创建内容
 				TableCell tc2=new TableCell();
 
-				tc2.Text+="<a href='http://"+serName+"/productshow.aspx?id="+dt.Rows[i]["dataid"].ToString()+"' target='_blank'><b><font  color='#ff6303'>"+dt.Rows[i]["brand"].ToString()+"　"+dt.Rows[i]["code"].ToString()+"</b></font></a>";
+				tc2.Text+="<a href='http://"+serName+"/productshow.aspx?id="+dt.Rows[i]["dataid"].ToString()+"' target='_blank'><b><font  color='#ff6303'>"+HttpUtility.HtmlEncode(dt.Rows[i]["brand"].ToString()+"　"+dt.Rows[i]["code"].ToString())+"</b></font></a>";
 				tc2.Text+="<br>";//换行
 			
 
-				tc2.Text+="网络类型："+dt.Rows[i]["netType"].ToString()+"&nbsp;&nbsp;";
-				tc2.Text+="主屏材质："+dt.Rows[i]["zpcz"].ToString()+"&nbsp;&nbsp;";
-				tc2.Text+="主屏色位数："+dt.Rows[i]["zpsws"].ToString()+"&nbsp;&nbsp;";
-				tc2.Text+="铃声："+dt.Rows[i]["mp3ls"].ToString();
+				tc2.Text+="网络类型："+HttpUtility.HtmlEncode(dt.Rows[i]["netType"].ToString())+"&nbsp;&nbsp;";
+				tc2.Text+="主屏材质："+HttpUtility.HtmlEncode(dt.Rows[i]["zpcz"].ToString())+"&nbsp;&nbsp;";
+				tc2.Text+="主屏色位数："+HttpUtility.HtmlEncode(dt.Rows[i]["zpsws"].ToString())+"&nbsp;&nbsp;";
+				tc2.Text+="铃声："+HttpUtility.HtmlEncode(dt.Rows[i]["mp3ls"].ToString());
 				
 				tc2.Width=Unit.Pixel(536);
 				tc2.VerticalAlign =VerticalAlign.Top;

@@ -354,7 +354,7 @@ namespace WebSearch
                     System.Web.UI.WebControls.TableRow oTR = new System.Web.UI.WebControls.TableRow();
 
                     System.Web.UI.WebControls.TableCell oTD = new System.Web.UI.WebControls.TableCell();
-                    string fileTitle = dt.Rows[i]["fileTitle"].ToString();
+                    string fileTitle = Server.HtmlEncode(dt.Rows[i]["fileTitle"].ToString());
                     if (int.Parse(dt.Rows[i]["fileType"].ToString()) == 3)
                     {
                         System.Web.UI.WebControls.TableCell ImgCell = new System.Web.UI.WebControls.TableCell();
@@ -363,7 +363,7 @@ namespace WebSearch
                         if (strImgurl != "")
                         {
                             ImgCell.Text = "<a href='http://" + sHost + "/productshow.aspx?id=" + dt.Rows[i]["dataid"].ToString() + "' target='_blank'>" +
-                                "  <image src='" + strImgurl + "' border=0></image></a>";
+                                "  <image src='" + Server.HtmlEncode(strImgurl) + "' border=0></image></a>";
                         }//end
                         else
                             ImgCell.Text = "";
@@ -372,18 +372,18 @@ namespace WebSearch
                         oTR.Cells.Add(ImgCell);
 
                         oTD.Text = "<a href='http://" + sHost + "/productshow.aspx?id=" + dt.Rows[i]["dataid"].ToString() + "' target='_blank'>" +
-                            "<font  color='#ff6303'size='3'>" + mobile.FindTitle(int.Parse(dt.Rows[i]["dataid"].ToString())) + funname(int.Parse(dt.Rows[i]["fileType"].ToString())) +
+                            "<font  color='#ff6303'size='3'>" + Server.HtmlEncode(mobile.FindTitle(int.Parse(dt.Rows[i]["dataid"].ToString()))) + funname(int.Parse(dt.Rows[i]["fileType"].ToString())) +
                             "</font></a><br><font size=-1>" + mobile.FindVideo(int.Parse(dt.Rows[i]["dataid"].ToString())) + "</font>";
                     }
                     else
                     {
                         oTD.ColumnSpan = 2;
-                        oTD.Text = "<a href='http://" + sHost + Server.UrlDecode(dt.Rows[i]["fileUrl"].ToString()) + "' target='_blank'><font size='3'>" +
+                        oTD.Text = "<a href='http://" + sHost + Server.HtmlEncode(Server.UrlDecode(dt.Rows[i]["fileUrl"].ToString())) + "' target='_blank'><font size='3'>" +
                             fileTitle + funname(int.Parse(dt.Rows[i]["fileType"].ToString())) +
-                            "</font></a><br><font size=-1>" + dt.Rows[i]["fileAbstract"].ToString() +
+                            "</font></a><br><font size=-1>" + Server.HtmlEncode(dt.Rows[i]["fileAbstract"].ToString()) +
                             "<br><font color=#008000>" +
-                            dt.Rows[i]["fileUrl"].ToString().Replace("http://", "") +
-                            "&nbsp;&nbsp" + dt.Rows[i]["fileDate"].ToString() + "</font></font>";
+                            Server.HtmlEncode(dt.Rows[i]["fileUrl"].ToString().Replace("http://", "")) +
+                            "&nbsp;&nbsp" + Server.HtmlEncode(dt.Rows[i]["fileDate"].ToString()) + "</font></font>";
                     }
 
                     oTR.Cells.Add(oTD);

@@ -113,11 +113,11 @@ namespace WebSearch
             con.Close();
             if (data.Tables["query"].Rows.Count > 0)
             {
-                // Column values go into the markup without HTML encoding.
-                Title = "网络类型：" + data.Tables["query"].Rows[0]["netType"].ToString() +
-                "&nbsp;&nbsp;主屏材质：" + data.Tables["query"].Rows[0]["zpcz"].ToString() +
-                "&nbsp;&nbsp;主屏色位数：" + data.Tables["query"].Rows[0]["zpsws"].ToString() +
-                "&nbsp;&nbsp;铃声：" + data.Tables["query"].Rows[0]["mp3ls"].ToString() + "";
+                // Column values are HTML-encoded, as the line goes into the markup.
+                Title = "网络类型：" + HttpUtility.HtmlEncode(data.Tables["query"].Rows[0]["netType"].ToString()) +
+                "&nbsp;&nbsp;主屏材质：" + HttpUtility.HtmlEncode(data.Tables["query"].Rows[0]["zpcz"].ToString()) +
+                "&nbsp;&nbsp;主屏色位数：" + HttpUtility.HtmlEncode(data.Tables["query"].Rows[0]["zpsws"].ToString()) +
+                "&nbsp;&nbsp;铃声：" + HttpUtility.HtmlEncode(data.Tables["query"].Rows[0]["mp3ls"].ToString()) + "";
             }
             return Title;
         }
