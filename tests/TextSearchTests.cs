@@ -85,6 +85,11 @@ namespace Tests
 			Assert.Contains("以下是第<b>101-110</b>项", page.Text("Label5"));
 			Assert.Contains("手机资讯 第95篇", page.Html);
 			Assert.Equal("网页 产品 上一页 12 13 下一页", page.Links());
+			// A new search and a node start again from the first page of the first group.
+			Assert.Equal("网页 产品 上一页 1 3 4 5 6 7 8 9 10 下一页", page.Search("TextBox1", "手机").Click("LinkButtonn").Links());
+			Browser node = page.Click("tree", "2").Click("LinkButtonn");
+			Assert.Contains("以下是第<b>11-20</b>项", node.Text("Label5"));
+			Assert.Equal("网页 产品 上一页 1 3 4 5 6 7 8 9 10 下一页", node.Links());
 			Browser last = page.Click("LinkButton3");
 			Assert.Contains("以下是第<b>121-126</b>项", last.Text("Label5"));
 			Assert.Equal(6, last.Rows());

@@ -180,6 +180,7 @@ namespace WebSearch
                     this.create_tree(TextBox1.Text.Trim(), oDataTableKnowNode);  //建立树结构
                 this.TablePostList(TextBox1.Text.Trim(), 0, this.sList);  //列出所有搜索出来的目录和文件，本产品目录
                 Textshezhi();
+                Label2.Text = Label3.Text;
 
                 //导航条的设置
                 LinkButtonp.Visible = false;
@@ -247,9 +248,11 @@ namespace WebSearch
                 }
 
                 this.pageCount = 1;
+                Labelpagecount.Text = "0";
                 TextBox1.Text = TextBox2.Text.Trim();
                 TableList(TextBox2.Text.Trim(), node.Text, 0);	//搜索页同时显示的条数
                 Textshezhi();
+                Label2.Text = Label3.Text;
                 LinkButton1.Enabled = false;
 
             }
