@@ -1123,7 +1123,7 @@ namespace WebSearch
         protected void LinkButton12_Click(object sender, System.EventArgs e)
         {
             sValue = TextBox1.Text.Trim();
-            Response.Redirect("TextSearch.aspx?id=" + sValue);
+            Response.Redirect("TextSearch.aspx?id=" + Server.UrlEncode(sValue));
         }
 
         //到产品查询页面
@@ -1131,7 +1131,7 @@ namespace WebSearch
         protected void LinkButton11_Click(object sender, System.EventArgs e)
         {
             sValue = TextBox1.Text.Trim();
-            Response.Redirect("ProductSearch.aspx?id=" + sValue);
+            Response.Redirect("ProductSearch.aspx?id=" + Server.UrlEncode(sValue));
         }
 
         #endregion
