@@ -161,13 +161,16 @@ namespace VideoShow
             SqlCommand sqlComm = new SqlCommand(cmdStr, sqlConn);
             SqlDataAdapter sqlAdapter = new SqlDataAdapter(sqlComm);
             SqlCommandBuilder cb = new SqlCommandBuilder(sqlAdapter);
-            sqlAdapter.Fill(sourceTable);
             try
             {
-                sqlAdapter.Update(sourceTable);
-            }
-            catch (Exception)
-            {
+                sqlAdapter.Fill(sourceTable);
+                try
+                {
+                    sqlAdapter.Update(sourceTable);
+                }
+                catch (Exception)
+                {
+                }
             }
             finally
             {
