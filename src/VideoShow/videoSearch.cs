@@ -288,7 +288,7 @@ namespace VideoShow
 
         private void TableShow(DataTable dt, string sSearch)
         {
-            iCount = int.Parse(dt.Rows.Count.ToString());
+            iCount = dt.Rows.Count;
             sShow = sSearch;
             list.Width = 686;
             LabelList();
@@ -364,14 +364,14 @@ namespace VideoShow
                         }
                         if (!isNodeAdded)
                         {
-                            ((treeNameAndIndexList)trees[k]).KnowNodeList.Add(kn);
+                            tree.KnowNodeList.Add(kn);
                             if (tree.minLength >= knowNodeLength)
                             {
-                                ((treeNameAndIndexList)trees[k]).minLength = knowNodeLength;
+                                tree.minLength = knowNodeLength;
                             }
                             if (tree.KnowNodeSerialLength <= knowNodeLength)
                             {
-                                ((treeNameAndIndexList)trees[k]).KnowNodeSerialLength = knowNodeLength;
+                                tree.KnowNodeSerialLength = knowNodeLength;
                             }
                         }
                     }

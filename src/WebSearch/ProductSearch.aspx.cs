@@ -260,7 +260,7 @@ namespace WebSearch
 		private void TableShow(DataTable dt,string sSearch)
 		{
 			// iCount is set before LabelList runs, so the label shows this table's row count.
-			iCount=int.Parse(dt.Rows.Count.ToString());
+			iCount=dt.Rows.Count;
 			this.sShow=sSearch;
 			list.Width=Unit.Pixel(686);
 

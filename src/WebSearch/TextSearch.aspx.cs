@@ -558,7 +558,7 @@ namespace WebSearch
             {
                 TextBox1.Text = TextBox2.Text.Trim();
                 Labelpagecount.Text = System.Convert.ToString(System.Convert.ToInt32(Labelpagecount.Text) - 1);
-                pageCount = int.Parse(Labelpagecount.Text.ToString());
+                pageCount = int.Parse(Labelpagecount.Text);
                 TableList(TextBox2.Text.Trim(), node.Text, System.Convert.ToInt32(Labelpagecount.Text) - 1);
 
             }
@@ -609,7 +609,7 @@ namespace WebSearch
         protected void LinkButton1_Click(object sender, System.EventArgs e)
         {
             Labelpagecount.Text = LinkButton1.Text;
-            pageCount = int.Parse(Labelpagecount.Text.ToString());
+            pageCount = int.Parse(Labelpagecount.Text);
             TextBox1.Text = TextBox2.Text.Trim();
             TableList(TextBox2.Text.Trim(), node.Text, System.Convert.ToInt32(LinkButton1.Text) - 1);
             showButton();
@@ -625,7 +625,7 @@ namespace WebSearch
         protected void LinkButton2_Click(object sender, System.EventArgs e)
         {
             Labelpagecount.Text = LinkButton2.Text;
-            pageCount = int.Parse(Labelpagecount.Text.ToString());
+            pageCount = int.Parse(Labelpagecount.Text);
             TextBox1.Text = TextBox2.Text.Trim();
             TableList(TextBox2.Text.Trim(), node.Text, System.Convert.ToInt32(LinkButton2.Text) - 1);
             LinkButtonp.Visible = true;
@@ -644,7 +644,7 @@ namespace WebSearch
         protected void LinkButton3_Click(object sender, System.EventArgs e)
         {
             Labelpagecount.Text = LinkButton3.Text;
-            pageCount = int.Parse(Labelpagecount.Text.ToString());
+            pageCount = int.Parse(Labelpagecount.Text);
             TextBox1.Text = TextBox2.Text.Trim();
             TableList(TextBox2.Text.Trim(), node.Text, System.Convert.ToInt32(LinkButton3.Text) - 1);
             showButton();
@@ -661,7 +661,7 @@ namespace WebSearch
         protected void LinkButton4_Click(object sender, System.EventArgs e)
         {
             Labelpagecount.Text = LinkButton4.Text;
-            pageCount = int.Parse(Labelpagecount.Text.ToString());
+            pageCount = int.Parse(Labelpagecount.Text);
             TextBox1.Text = TextBox2.Text.Trim();
             TableList(TextBox2.Text.Trim(), node.Text, System.Convert.ToInt32(LinkButton4.Text) - 1);
             showButton();
@@ -678,7 +678,7 @@ namespace WebSearch
         protected void LinkButton5_Click(object sender, System.EventArgs e)
         {
             Labelpagecount.Text = LinkButton5.Text;
-            pageCount = int.Parse(Labelpagecount.Text.ToString());
+            pageCount = int.Parse(Labelpagecount.Text);
             TextBox1.Text = TextBox2.Text.Trim();
             TableList(TextBox2.Text.Trim(), node.Text, System.Convert.ToInt32(LinkButton5.Text) - 1);
             showButton();
@@ -694,7 +694,7 @@ namespace WebSearch
         protected void LinkButton6_Click(object sender, System.EventArgs e)
         {
             Labelpagecount.Text = LinkButton6.Text;
-            pageCount = int.Parse(Labelpagecount.Text.ToString());
+            pageCount = int.Parse(Labelpagecount.Text);
             TextBox1.Text = TextBox2.Text.Trim();
             TableList(TextBox2.Text.Trim(), node.Text, System.Convert.ToInt32(LinkButton6.Text) - 1);
             showButton();
@@ -710,7 +710,7 @@ namespace WebSearch
         protected void LinkButton7_Click(object sender, System.EventArgs e)
         {
             Labelpagecount.Text = LinkButton7.Text;
-            pageCount = int.Parse(Labelpagecount.Text.ToString());
+            pageCount = int.Parse(Labelpagecount.Text);
             TextBox1.Text = TextBox2.Text.Trim();
             TableList(TextBox2.Text.Trim(), node.Text, System.Convert.ToInt32(LinkButton7.Text) - 1);
             showButton();
@@ -726,7 +726,7 @@ namespace WebSearch
         protected void LinkButton8_Click(object sender, System.EventArgs e)
         {
             Labelpagecount.Text = LinkButton8.Text;
-            pageCount = int.Parse(Labelpagecount.Text.ToString());
+            pageCount = int.Parse(Labelpagecount.Text);
             TextBox1.Text = TextBox2.Text.Trim();
             TableList(TextBox2.Text.Trim(), node.Text, System.Convert.ToInt32(LinkButton8.Text) - 1);
             showButton();
@@ -742,7 +742,7 @@ namespace WebSearch
         protected void LinkButton9_Click(object sender, System.EventArgs e)
         {
             Labelpagecount.Text = LinkButton9.Text;
-            pageCount = int.Parse(Labelpagecount.Text.ToString());
+            pageCount = int.Parse(Labelpagecount.Text);
             TextBox1.Text = TextBox2.Text.Trim();
             TableList(TextBox2.Text.Trim(), node.Text, System.Convert.ToInt32(LinkButton9.Text) - 1);
             showButton();
@@ -758,7 +758,7 @@ namespace WebSearch
         protected void LinkButton10_Click(object sender, System.EventArgs e)
         {
             Labelpagecount.Text = LinkButton10.Text;
-            pageCount = int.Parse(Labelpagecount.Text.ToString());
+            pageCount = int.Parse(Labelpagecount.Text);
             TextBox1.Text = TextBox2.Text.Trim();
             TableList(TextBox2.Text.Trim(), node.Text, System.Convert.ToInt32(LinkButton10.Text) - 1);
             showButton();
@@ -861,14 +861,14 @@ namespace WebSearch
             if (Labelpagecount.Text == "0")
             {
                 Labelpagecount.Text = System.Convert.ToString(System.Convert.ToInt32(Labelpagecount.Text) + 2);
-                pageCount = int.Parse(Labelpagecount.Text.ToString());
+                pageCount = int.Parse(Labelpagecount.Text);
                 TextBox1.Text = TextBox2.Text.Trim();
                 TableList(TextBox2.Text.Trim(), node.Text, System.Convert.ToInt32(LinkButton1.Text));
             }
             else
             {
                 Labelpagecount.Text = System.Convert.ToString(System.Convert.ToInt32(Labelpagecount.Text) + 1);
-                pageCount = int.Parse(Labelpagecount.Text.ToString());
+                pageCount = int.Parse(Labelpagecount.Text);
                 TextBox1.Text = TextBox2.Text.Trim();
                 TableList(TextBox2.Text.Trim(), node.Text, System.Convert.ToInt32(Labelpagecount.Text) - 1);
             }
@@ -936,17 +936,17 @@ namespace WebSearch
 
                         if (!isKnowNode)
                         {
-                            ((treeNameAndIndexList)list[k]).KnowNodeList.Add(kn);
+                            kns.KnowNodeList.Add(kn);
 
                             if (kns.minLength >= iSerialLength)
                             {
-                                ((treeNameAndIndexList)list[k]).minLength = iSerialLength;
+                                kns.minLength = iSerialLength;
                             }
 
                             //查找出树的最大深度
                             if (kns.KnowNodeSerialLength <= iSerialLength)
                             {
-                                ((treeNameAndIndexList)list[k]).KnowNodeSerialLength = iSerialLength;
+                                kns.KnowNodeSerialLength = iSerialLength;
                             }
                         }
 

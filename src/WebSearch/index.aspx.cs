@@ -26,7 +26,7 @@ namespace WebSearch
 
         protected void ImageButton1_Click1(object sender, ImageClickEventArgs e)
         {
-            string strKeyword = text1.Text.ToString();
+            string strKeyword = text1.Text;
             // A blank or whitespace-only keyword reloads the start page.
             if (strKeyword.Trim() == "")
                 Response.Redirect("index.aspx");
