@@ -440,9 +440,7 @@ namespace VideoShow
             {
                 Connet.KnowNode kn = (Connet.KnowNode)treeNameKnowNode.KnowNodeList[0];
                 TreeNode childNode;
-                bool isNodeEnded = false;
-
-                isNodeEnded = KnowNodeShowOnInTreeNode(kn, rootNode, out rootNode);
+                bool isNodeEnded = KnowNodeShowOnInTreeNode(kn, rootNode, out rootNode);
                 if (!isNodeEnded)
                 {
                     childNode = new TreeNode();

@@ -19,7 +19,7 @@ namespace WebSearch
 			// at application start.
 			string sClassStr = system.AppSettings.Get("ConnectionStr");
 			string userName=system.AppSettings.Get("userName");
-			IAIR.Utility.Load load=new IAIR.Utility.Load(userName,sClassStr);
+			new IAIR.Utility.Load(userName,sClassStr);
 		}
 		protected void Application_End(object sender, System.EventArgs e)
 		{

@@ -236,7 +236,6 @@ namespace WebSearch
 				// The node-filtered search puts products at index 1, unlike the unfiltered result,
 				// which uses index 2.
 				DataTable dt1=dts[1];
-				DataTable dt2=dts[0];
 				TableShow(dt1,sSearch);
 
 			}

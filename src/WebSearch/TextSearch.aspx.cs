@@ -275,7 +275,6 @@ namespace WebSearch
             {
                 oSeekResults = oISeeker.Results(sSearch, iPageNo * 10);
             }
-            System.Data.DataTable oDataTableKnowNode = oSeekResults[0];  //搜索词条树//END
             System.Data.DataTable dt = oSeekResults[1];  //搜索到的文件条目
 
             this.TableShow(dt, sSearch, sTop);
@@ -306,7 +305,6 @@ namespace WebSearch
             this.spanTotalSeconds = oTimeSpan.TotalSeconds.ToString();   //计算搜索文件的总时间长度
 
             System.Data.DataTable dt = oSeekResults[1];  //搜索到的主体列表
-            System.Data.DataTable oDataTableKnowNode = oSeekResults[0];  //搜索词条树//END
 
             this.TableShow(dt, sSearch, sList); //展示表
         }
@@ -345,7 +343,7 @@ namespace WebSearch
                 Labeltabcount.Text = System.Convert.ToString(iCount % 100 % 10);
                 //end记录当前总页数的值}
 
-                string sHost = Request.ServerVariables["HTTP_HOST"] + Request.ApplicationPath; ;
+                string sHost = Request.ServerVariables["HTTP_HOST"] + Request.ApplicationPath;
                 if (sHost[sHost.Length - 1] == '/')
                 {
                     sHost = sHost.Remove(sHost.Length - 1, 1);
@@ -426,9 +424,7 @@ namespace WebSearch
 
                     for (int i = 10; i > iBtn; i--)
                     {
-                        int iCurrent = i;
-                        string linkName = "LinkButton";
-                        string result = linkName + iCurrent;
+                        string result = "LinkButton" + i;
                         if (result.Equals(this.LinkButton3.ID))
                             this.LinkButton3.Visible = false;
                         if (result.Equals(this.LinkButton4.ID))
@@ -804,7 +800,7 @@ namespace WebSearch
         //判断当前页码按钮是否已经到了最后一页，页数按钮是否可见
         public void checkbutton()
         {
-            int iBtn = System.Convert.ToInt32(LabelAllcount.Text);
+            int iBtn;
             if (System.Convert.ToInt32(Labeltabcount.Text) <= 0)
             {
                 iBtn = System.Convert.ToInt32(LabelAllcount.Text) / 10;
@@ -816,9 +812,7 @@ namespace WebSearch
 
             for (int i = 10; i > iBtn; i--)
             {
-                int iCurrent = i;
-                string linkName = "LinkButton";
-                string result = linkName + iCurrent;
+                string result = "LinkButton" + i;
                 if (result.Equals(this.LinkButton3.ID))
                     this.LinkButton3.Visible = false;
                 if (result.Equals(this.LinkButton4.ID))
@@ -1023,8 +1017,7 @@ namespace WebSearch
             {
                 Connet.KnowNode kn = (Connet.KnowNode)treeNameKnowNode.KnowNodeList[0];
 
-                bool flag = false;
-                flag = this.KnowNodeShowOnInTreeNode(kn, rootNode, out rootNode);
+                bool flag = this.KnowNodeShowOnInTreeNode(kn, rootNode, out rootNode);
 
                 if (!flag)
                 {
