@@ -2,7 +2,7 @@ using System;
 using System.Web;
 using System.Web.SessionState;
 
-using system=System.Configuration.ConfigurationSettings;
+using System.Configuration;
 
 using IAIR.Utility;
 
@@ -17,9 +17,9 @@ namespace WebSearch
 		{
 			// Both settings are read from the application configuration and passed to Load once,
 			// at application start.
-			string sClassStr = system.AppSettings.Get("ConnectionStr");
-			string userName=system.AppSettings.Get("userName");
-			new IAIR.Utility.Load(userName,sClassStr);
+			string connectionStr = ConfigurationSettings.AppSettings.Get("ConnectionStr");
+			string userName=ConfigurationSettings.AppSettings.Get("userName");
+			new IAIR.Utility.Load(userName,connectionStr);
 		}
 		protected void Application_End(object sender, System.EventArgs e)
 		{

@@ -10,7 +10,6 @@ using System.Web.UI.HtmlControls;
 using IAIR;
 using IAIR.Searcher;
 using IAIR.GenerelTree;
-using system=IAIR.Utility.PublicModel;
 using Connet;
 using IAIR.Utility;
 using TreeNode=Microsoft.Web.UI.WebControls.TreeNode;
@@ -189,7 +188,7 @@ namespace WebSearch
 				// Same ID layout as the tree nodes: ID minus its trailing NodeData gives the tree
 				// name. The synthetic roots have no NodeData.
 				string tnName=tn.ID.Trim().Remove(tn.ID.Length-tn.NodeData.Length,tn.NodeData.Length);
-				knSelected=system.FindKnowNode(tnName,tn.NodeData.Trim());
+				knSelected=PublicModel.FindKnowNode(tnName,tn.NodeData.Trim());
 				if(knSelected!=null)
 				{
 					// The filter value is tree name, underscore, serial. When no knowledge node is
@@ -486,7 +485,7 @@ namespace WebSearch
 				// name. The ID is tree name plus serial, so "Phones"+"00010002" gives
 				// "Phones".
 				string parent=tn.ID.Trim().Remove(tn.ID.Length-tn.NodeData.Length,tn.NodeData.Length);
-				KnowNode knParent=system.FindKnowNode(parent,tn.NodeData.Trim());
+				KnowNode knParent=PublicModel.FindKnowNode(parent,tn.NodeData.Trim());
 				if(knParent!=null)
 				{//添加子结点并修改原来结点属性
 					if(isParentNode(knParent,kn))
