@@ -18,7 +18,7 @@ namespace Tests
 				"1 品牌, 1.0 诺基亚, 1.0.0 N系列, 1.0.0.0 N70, 1.0.1 6000系列, 1.1 V系列, 1.1.0 V3", page.TreeNodes());
 			Assert.Contains("本次搜索为您检索到<b><font color=red>6</font></b>项符合<b><font color=red>手机</font></b>的产品", page.Text("Label1"));
 			Assert.Equal(6, page.Rows());
-			Assert.Contains("<a href='http://127.0.0.1:8080/productshow.aspx?id=1' target='_blank'><image src='blank.gif' border=0>", page.Html);
+			Assert.Contains("<a href='" + Browser.Site + "productshow.aspx?id=1' target='_blank'><image src='blank.gif' border=0>", page.Html);
 			Assert.Contains("诺基亚　N70</b></font></a><br>网络类型：GSM&nbsp;&nbsp;主屏材质：TFT&nbsp;&nbsp;主屏色位数：26万色&nbsp;&nbsp;铃声：64和弦&lt;MIDI&gt;", page.Html);
 		}
 

@@ -35,9 +35,9 @@ namespace Tests
 			Assert.Equal(Tree, page.TreeNodes());
 			Assert.Contains("约有<b>126</b>项符合<b><font color=red>手机</font></b>的查询结果，以下是第<b>1-10</b>项", page.Text("Label5"));
 			Assert.Equal(10, page.Rows());
-			Assert.Contains("<a href='http://127.0.0.1:8080/productshow.aspx?id=1' target='_blank'>  <image src='blank.gif' border=0>", page.Html);
+			Assert.Contains("<a href='" + Browser.Site + "productshow.aspx?id=1' target='_blank'>  <image src='blank.gif' border=0>", page.Html);
 			Assert.Contains("诺基亚　N70（视频）</font></a><br><font size=-1>网络类型：GSM&nbsp;&nbsp;主屏材质：TFT&nbsp;&nbsp;主屏色位数：26万色&nbsp;&nbsp;铃声：64和弦&lt;MIDI&gt;", page.Html);
-			Assert.Contains("<a href='http://127.0.0.1:8080/docs/2.htm' target='_blank'><font size='3'>手机资讯 第2篇（图像）</font></a><br>" +
+			Assert.Contains("<a href='" + Browser.Site + "docs/2.htm' target='_blank'><font size='3'>手机资讯 第2篇（图像）</font></a><br>" +
 				"<font size=-1>第2篇关于手机的资讯。<br><font color=#008000>/docs/2.htm&nbsp;&nbsp2007-05-20", page.Html);
 			Assert.Equal("网页 产品 2 3 4 5 6 7 8 9 10 下一页", page.Links());
 		}

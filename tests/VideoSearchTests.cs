@@ -15,7 +15,7 @@ namespace Tests
 		{
 			Browser page = Browser.Open(Video);
 			Assert.Contains("检索到<b><font color=red>2</font></b>项", page.Text("Label1"));
-			Assert.Contains("<a href='http://127.0.0.1:8080/VideoShow/videoShow.aspx?id=1' target='_blank'><img src=images/blank.gif /></a>", page.Html);
+			Assert.Contains("<a href='" + Browser.Site + "VideoShow/videoShow.aspx?id=1' target='_blank'><img src=images/blank.gif /></a>", page.Html);
 			Assert.Contains("诺基亚　N70</b></font></a><br>网络制式：GSM/主屏材质：TFT/主屏色位数：26万色/铃声：64和弦&lt;MIDI&gt;", page.Html);
 		}
 
