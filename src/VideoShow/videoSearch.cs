@@ -440,8 +440,8 @@ namespace VideoShow
             {
                 Connet.KnowNode kn = (Connet.KnowNode)treeNameKnowNode.KnowNodeList[0];
                 TreeNode childNode;
-                bool isNodeEnded = KnowNodeShowOnInTreeNode(kn, rootNode, out rootNode);
-                if (!isNodeEnded)
+                bool isShown = KnowNodeShowOnInTreeNode(kn, rootNode, out rootNode);
+                if (!isShown)
                 {
                     childNode = new TreeNode();
                     childNode.ID = kn.KnowTree.TreeName + kn.Serial;
@@ -456,7 +456,7 @@ namespace VideoShow
         private bool KnowNodeShowOnInTreeNode(Connet.KnowNode kn, TreeNode tNodeIn, out TreeNode tNode)
         {
             //kn--需要添加的节点，tNodeIn--某个树的根节点,tNode--表示tNodeIn已被处理过了
-            bool flagNodeEnd = false;//判断当前kn能否作为tNode的子节点
+            bool isShown = false;//判断当前kn能否作为tNode的子节点
             TreeNode tNodeInner = tNodeIn;
             for (int i = 0; i < tNodeInner.Nodes.Count; i++)
             {
@@ -465,7 +465,7 @@ namespace VideoShow
                 {
                     if (KnowNodeShowOnInTreeNode(kn, node, out node))
                     {
-                        flagNodeEnd = true;
+                        isShown = true;
                         break;
                     }
                     else
@@ -486,14 +486,14 @@ namespace VideoShow
                         childNode.Text = kn.Name;
                         childNode.NodeData = kn.Serial;
                         node.Nodes.Add(childNode);
-                        flagNodeEnd = true;
+                        isShown = true;
                         break;
                     }
                 }
 
             }
             tNode = tNodeInner;
-            return flagNodeEnd;
+            return isShown;
         }
         private bool isParentNode(Connet.KnowNode parent, Connet.KnowNode child)
         {

@@ -423,34 +423,34 @@ namespace WebSearch
 		/// <returns>TreeNode多个儿子结点列表</returns>
 		private TreeNode ShowNodesToRootNodesLevels(treeNameAndIndexList treeNameKnowNode,TreeNode rootNode)
 		{
-			for(int kn1=0;kn1<treeNameKnowNode.KnowNodeList.Count;kn1++)
+			for(int i=0;i<treeNameKnowNode.KnowNodeList.Count;i++)
 			{
-				KnowNode kt1=(KnowNode) treeNameKnowNode.KnowNodeList[kn1];
+				KnowNode kn=(KnowNode) treeNameKnowNode.KnowNodeList[i];
 				// Only nodes at the shallowest level seen for this tree attach straight under the
 				// root.
-				if(kt1.Serial.Length/4==treeNameKnowNode.minLength)//是第一层次的小结点
+				if(kn.Serial.Length/4==treeNameKnowNode.minLength)//是第一层次的小结点
 				{//从list中把该节点添加到rootnode中
 					TreeNode tn=new TreeNode();
-					tn.ID=kt1.KnowTree.TreeName+kt1.Serial;
-					tn.Text=kt1.Name;
-					tn.NodeData=kt1.Serial;
+					tn.ID=kn.KnowTree.TreeName+kn.Serial;
+					tn.Text=kn.Name;
+					tn.NodeData=kn.Serial;
 					rootNode.Nodes.Add(tn);
-					treeNameKnowNode.KnowNodeList.RemoveAt(kn1);
+					treeNameKnowNode.KnowNodeList.RemoveAt(i);
 					// Step back after RemoveAt, because the next item has shifted into this index.
-					kn1--;
+					i--;
 				}
 			}
 			//把每一个结点都添加到子结点中
 			while(treeNameKnowNode.KnowNodeList.Count>0)
 			{
-				KnowNode kt1=(KnowNode) treeNameKnowNode.KnowNodeList[0];
-				bool isShow=KnowNodeShowOnInTreeNode(kt1,rootNode,out rootNode);
+				KnowNode kn=(KnowNode) treeNameKnowNode.KnowNodeList[0];
+				bool isShow=KnowNodeShowOnInTreeNode(kn,rootNode,out rootNode);
 				if(!isShow)
 				{
 					TreeNode tn=new TreeNode();
-					tn.ID=kt1.KnowTree.TreeName+kt1.Serial;
-					tn.Text=kt1.Name;
-					tn.NodeData=kt1.Serial;
+					tn.ID=kn.KnowTree.TreeName+kn.Serial;
+					tn.Text=kn.Name;
+					tn.NodeData=kn.Serial;
 					rootNode.Nodes.Add(tn);
 				}
 				treeNameKnowNode.KnowNodeList.RemoveAt(0);

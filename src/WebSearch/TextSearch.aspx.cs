@@ -373,14 +373,14 @@ namespace WebSearch
                         oTR.Cells.Add(ImgCell);
 
                         oTD.Text = "<a href='http://" + sHost + "/productshow.aspx?id=" + dt.Rows[i]["dataid"].ToString() + "' target='_blank'>" +
-                            "<font  color='#ff6303'size='3'>" + Server.HtmlEncode(mobile.FindTitle(int.Parse(dt.Rows[i]["dataid"].ToString()))) + funname(int.Parse(dt.Rows[i]["fileType"].ToString())) +
+                            "<font  color='#ff6303'size='3'>" + Server.HtmlEncode(mobile.FindTitle(int.Parse(dt.Rows[i]["dataid"].ToString()))) + fileTypeName(int.Parse(dt.Rows[i]["fileType"].ToString())) +
                             "</font></a><br><font size=-1>" + mobile.FindVideo(int.Parse(dt.Rows[i]["dataid"].ToString())) + "</font>";
                     }
                     else
                     {
                         oTD.ColumnSpan = 2;
                         oTD.Text = "<a href='http://" + sHost + Server.HtmlEncode(Server.UrlDecode(dt.Rows[i]["fileUrl"].ToString())) + "' target='_blank'><font size='3'>" +
-                            fileTitle + funname(int.Parse(dt.Rows[i]["fileType"].ToString())) +
+                            fileTitle + fileTypeName(int.Parse(dt.Rows[i]["fileType"].ToString())) +
                             "</font></a><br><font size=-1>" + Server.HtmlEncode(dt.Rows[i]["fileAbstract"].ToString()) +
                             "<br><font color=#008000>" +
                             Server.HtmlEncode(dt.Rows[i]["fileUrl"].ToString().Replace("http://", "")) +
@@ -449,7 +449,7 @@ namespace WebSearch
                 }
             }
         }
-        private string funname(int iType)
+        private string fileTypeName(int iType)
         {
             string strType = "";
             switch (iType)
@@ -908,7 +908,7 @@ namespace WebSearch
                 Connet.KnowNode kn = (Connet.KnowNode)dt.Rows[i]["KnowNode"];
                 string strTreeName = kn.KnowTree.TreeName;
                 int iSerialLength = kn.Serial.Length / 4;
-                bool isChangeTrue = false;  //是否已经有了树名知识树名
+                bool isTreeFound = false;  //是否已经有了树名知识树名
                 //查找是否有相同的数TreeName属性，如果没有就新建一个
                 for (int k = 0; k < list.Count; k++)
                 {
@@ -916,19 +916,19 @@ namespace WebSearch
                     string tmpTreeName = kns.TreeName;
                     if (tmpTreeName == strTreeName)
                     {
-                        isChangeTrue = true;	//是否有了树名知识树名
+                        isTreeFound = true;	//是否有了树名知识树名
                         //判断是否已经有了节点
-                        bool isKnowNode = false;
+                        bool isNodeFound = false;
                         foreach (Connet.KnowNode kns1 in kns.KnowNodeList)
                         {
                             if (kns1.Name == kn.Name && kns1.Serial == kn.Serial)
                             {
-                                isKnowNode = true;  //是知识节点
+                                isNodeFound = true;  //已经有了该节点
                                 break;
                             }
                         }
 
-                        if (!isKnowNode)
+                        if (!isNodeFound)
                         {
                             kns.KnowNodeList.Add(kn);
 
@@ -947,7 +947,7 @@ namespace WebSearch
                         break;
                     }
                 }
-                if (!isChangeTrue)
+                if (!isTreeFound)
                 {
                     treeNameAndIndexList kns2 = new treeNameAndIndexList(strTreeName, iSerialLength,iSerialLength);
                     kns2.KnowNodeList.Add(kn);

@@ -62,7 +62,7 @@ namespace WebSearch
                 throw new ArgumentNullException("数据库没有连接成功！");
             SqlConnection con = Server.CurServer.Database;
 
-            string Title = "";
+            string Img = "";
             int k;
             string strCom = "SELECT dataid,img FROM mobile WHERE dataID = @dataID";
             SqlDataAdapter com = new SqlDataAdapter(strCom, con);
@@ -75,7 +75,7 @@ namespace WebSearch
                 // A DBNull image gives "" from ToString, so null and empty both return an empty
                 // string.
                 if (data.Tables["query"].Rows[0]["img"].ToString() == "")
-                    Title = "";
+                    Img = "";
                 else
                 {
                     k = data.Tables["query"].Rows[0]["img"].ToString().IndexOf('/');
@@ -83,15 +83,15 @@ namespace WebSearch
                     {
                         // Only the second segment is kept: "a/b.jpg" gives "b.jpg", and
                         // "a/b/c.jpg" also gives "b".
-                        Title = data.Tables["query"].Rows[0]["img"].ToString().Split('/')[1];
+                        Img = data.Tables["query"].Rows[0]["img"].ToString().Split('/')[1];
                     }
                     else
                     {
-                        Title = data.Tables["query"].Rows[0]["img"].ToString();
+                        Img = data.Tables["query"].Rows[0]["img"].ToString();
                     }
                 }
             }
-            return Title;
+            return Img;
         }
         /// <summary>
         /// Builds an HTML line of network type, screen material, colour depth and ringtone,
@@ -103,7 +103,7 @@ namespace WebSearch
                 throw new ArgumentNullException("数据库没有连接成功！");
             SqlConnection con = Server.CurServer.Database;
 
-            string Title = "";
+            string Video = "";
 
             string strCom = "SELECT netType,zpcz,zpsws,mp3ls FROM mobile WHERE dataID = @dataID";
             SqlDataAdapter com = new SqlDataAdapter(strCom, con);
@@ -114,12 +114,12 @@ namespace WebSearch
             if (data.Tables["query"].Rows.Count > 0)
             {
                 // Column values are HTML-encoded, as the line goes into the markup.
-                Title = "网络类型：" + HttpUtility.HtmlEncode(data.Tables["query"].Rows[0]["netType"].ToString()) +
+                Video = "网络类型：" + HttpUtility.HtmlEncode(data.Tables["query"].Rows[0]["netType"].ToString()) +
                 "&nbsp;&nbsp;主屏材质：" + HttpUtility.HtmlEncode(data.Tables["query"].Rows[0]["zpcz"].ToString()) +
                 "&nbsp;&nbsp;主屏色位数：" + HttpUtility.HtmlEncode(data.Tables["query"].Rows[0]["zpsws"].ToString()) +
-                "&nbsp;&nbsp;铃声：" + HttpUtility.HtmlEncode(data.Tables["query"].Rows[0]["mp3ls"].ToString()) + "";
+                "&nbsp;&nbsp;铃声：" + HttpUtility.HtmlEncode(data.Tables["query"].Rows[0]["mp3ls"].ToString());
             }
-            return Title;
+            return Video;
         }
     }
 }
